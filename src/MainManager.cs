@@ -16,7 +16,7 @@ public class MainManager : Singleton<MainManager> {
 
     public void ShowAd()
     {
-
+        UnityAdsHelper.ShowAd("defaultZone", null);
     }
 
     public void ShowAdMobAd()

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using WelbeVel.Events;
+using ZenmerexGames.Events;
 
 namespace Bus_UI
 {

@@ -1,0 +1,2 @@
+public class CustomizationManager : Singleton<CustomizationManager> {
+}

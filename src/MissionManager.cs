@@ -1,0 +1,2 @@
+public class MissionManager : Singleton<MissionManager> {
+}
